@@ -185,7 +185,7 @@ namespace appConnection_ralleTor
             cmbScanTime.Items.Add(new { Text = "2 minutos", Value = "120000" });
             cmbScanTime.Items.Add(new { Text = "4 minutos", Value = "240000" });
             // Setting the index raises SelectedIndexChanged, which sets the first deadline to now
-            // + 10 s. This happens before Shown starts the worker.
+            // + 5 s. This happens before Shown starts the worker.
             cmbScanTime.SelectedIndex = 0;
             myNotifyIcon.ShowBalloonTip(5000);
             myTimer.Start();
@@ -1957,10 +1957,10 @@ namespace appConnection_ralleTor
 
         private void cmbScanTime_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The deadline is set twice the chosen interval ahead. "5000" gives now + 10 s, and
-            // "240000" gives now + 8 min. Both the tick and the worker thread act only after the
-            // clock passes it, so the real period is double the value shown in the list.
-            datetime = DateTime.Now.AddMilliseconds(Convert.ToInt32(((dynamic)cmbScanTime.SelectedItem).Value) * 2);
+            // The deadline is set the chosen interval ahead. "5000" gives now + 5 s, and "240000"
+            // gives now + 4 min. Both the tick and the worker thread act only after the clock
+            // passes it, so the period is the value shown in the list.
+            datetime = DateTime.Now.AddMilliseconds(Convert.ToInt32(((dynamic)cmbScanTime.SelectedItem).Value));
         }
 
         private void btnMinimize_Click(object sender, EventArgs e)
