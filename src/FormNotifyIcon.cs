@@ -49,6 +49,7 @@ namespace appConnection_ralleTor
         private const bool DATABASE_REMOTE = true;
         private const bool DATABASE_LOCAL = false;
         Thread viaSecondLine;
+        volatile bool isStopping = false;
         int iIDAgent = 0;
         int iIDUser = 0;
         string sLogin = "";
@@ -269,6 +270,12 @@ namespace appConnection_ralleTor
         {
             if (viaSecondLine == null) return;
 
+            // The worker leaves its loop at the next pass. Under Mono, aborting it in the middle of
+            // a pass can crash the runtime as the thread ends, so Abort is kept for a worker still
+            // stuck after 5 s, such as one waiting on a connection.
+            isStopping = true;
+            viaSecondLine.Join(5000);
+
             if (viaSecondLine.IsAlive)
             {
                 // Abort raises ThreadAbortException inside the worker loop, and Join waits for the
@@ -287,9 +294,9 @@ namespace appConnection_ralleTor
 
         private void UpdateIfTheDatabaseIsConnected()
         {
-            // The loop has no exit of its own. It ends only when CommandThreading_StopSecondLine
+            // The loop ends when CommandThreading_StopSecondLine sets isStopping, or when it
             // aborts the thread.
-            while (true)
+            while (!isStopping)
             {
                 tssLabelTimer.Text = DateTime.Now.ToLongTimeString();
 
