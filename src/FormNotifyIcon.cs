@@ -132,14 +132,15 @@ namespace appConnection_ralleTor
         /// <summary>
         /// Counts every running process with this program's name and kills each match from the
         /// second on, so at most one remains. Which one is spared follows the order
-        /// Process.GetProcesses returns.
+        /// Process.GetProcessesByName returns.
         /// </summary>
         public FormNotifyIcon()
         {
             // verifica se este programa ja esta rodando
             string sProcName = Process.GetCurrentProcess().ProcessName;
             int q = 0;
-            foreach (Process theProc in Process.GetProcesses())
+            // By name: reading the name of a process that ends meanwhile would throw here.
+            foreach (Process theProc in Process.GetProcessesByName(sProcName))
             {
                 if (theProc.ProcessName == sProcName)
                 {
