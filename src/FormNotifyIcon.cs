@@ -1975,6 +1975,9 @@ namespace appConnection_ralleTor
         {
             WindowState = FormWindowState.Minimized;
             this.Visible = false;
+            // Windows raises Resize as the window minimizes, which brings the tray icon back; Mono
+            // does not, so the icon is brought back here too.
+            myNotifyIcon.Visible = true;
         }
 
         private void btnPath_Click(object sender, EventArgs e)

@@ -189,8 +189,6 @@ namespace appConnection.Tests
 
                 app.Handler("btnMinimize_Click");
                 Assert.False(app.Ui(() => app.Form.Visible));
-                // A window manager minimizes the window and reports it as a resize; bare Xvfb has none.
-                app.Handler("FormNotifyIcon_Resize");
                 Assert.True(app.Ui(() => app.Control<NotifyIcon>("myNotifyIcon").Visible));
             }
         }
