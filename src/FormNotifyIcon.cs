@@ -161,12 +161,12 @@ namespace appConnection_ralleTor
         {
             cm.existRegistry();
             sPathFile = cm.readRegistry("PathUpload");
-            // Only the backslash separates parts. A path written with forward slashes stays one
-            // part and is taken whole as the file name.
+            // Only the backslash separates parts. A path written with forward slashes, or with no
+            // backslash at all, stays one part and is taken whole as the file name, with no folder.
             string[] Names = sPathFile.Split(sSeparators);
             int Count = Names.Length;
             int Len = sPathFile.Length - Names[Count - 1].Length;
-            txtPath.Text = cm.readRegistry("PathUpload").Substring(0,Len - 1);
+            txtPath.Text = cm.readRegistry("PathUpload").Substring(0, Math.Max(Len - 1, 0));
             txtTargetFile.Text = Names[Count - 1];
             WindowState = FormWindowState.Minimized;
             this.Hide();
@@ -296,10 +296,15 @@ namespace appConnection_ralleTor
         private void UpdateIfTheDatabaseIsConnected()
         {
             // The loop ends when CommandThreading_StopSecondLine sets isStopping, or when it
-            // aborts the thread.
+            // aborts the thread. The label and the tray icon belong to the window's thread, so
+            // they are set there through BeginInvoke; the time only when it changes, so that this
+            // loop does not flood that thread.
+            string sTimer = "";
             while (!isStopping)
             {
-                tssLabelTimer.Text = DateTime.Now.ToLongTimeString();
+                string sNow = DateTime.Now.ToLongTimeString();
+                if (sNow != sTimer) BeginInvoke((MethodInvoker)(() => tssLabelTimer.Text = sNow));
+                sTimer = sNow;
 
                 // The worker tests the connection only while the deadline has passed. The next
                 // tick pushes the deadline on, so the checks fall in the short gap between the
@@ -312,13 +317,13 @@ namespace appConnection_ralleTor
 
                     if (isConnected == true)
                     {
-                        myNotifyIcon.Icon = Properties.Resources.database16x16green;
+                        BeginInvoke((MethodInvoker)(() => myNotifyIcon.Icon = Properties.Resources.database16x16green));
                         cm.saveRegistry("isConnected", "1");
                     }
 
                     if (isConnected == false)
                     {
-                        myNotifyIcon.Icon = Properties.Resources.database16x16red;
+                        BeginInvoke((MethodInvoker)(() => myNotifyIcon.Icon = Properties.Resources.database16x16red));
                         cm.saveRegistry("isConnected", "0");
                     }
                 }
@@ -584,11 +589,11 @@ namespace appConnection_ralleTor
                             ds.Merge(cp.ViewData_ProductionEP4_Synchronism(q, r, DATABASE_REMOTE));
 
                             // Users
-                            DataRow row1 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP4"].Rows[0]["Usuario"].ToString() + "'").FirstOrDefault();
+                            DataRow row1 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP4"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
                             // An unknown login ends the whole method with false, not just this
                             // row. An empty ProductionEP4 table makes Rows[0] on the line above
-                            // throw, which ends the tick round instead. A login containing a
-                            // single quote breaks the filter expression, and Select throws.
+                            // throw, which ends the tick round instead. A single quote in a login
+                            // is doubled, as the filter expression's quoting asks.
                             if (row1 == null) return false;
                             cp.IIDUser = Convert.ToInt32(row1["IDAgent"]);
 
@@ -639,7 +644,7 @@ namespace appConnection_ralleTor
                             ds.Merge(cp.ViewData_ProductionEP3_Synchronism(q, r, DATABASE_REMOTE));
 
                             // Users
-                            DataRow row2 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP3"].Rows[0]["Usuario"].ToString() + "'").FirstOrDefault();
+                            DataRow row2 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP3"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
                             // Same rule as the EP4 branch: no matching login ends the method, and
                             // an empty ProductionEP3 table throws on the line above.
                             if (row2 == null) return false;
@@ -894,7 +899,7 @@ namespace appConnection_ralleTor
                             ds.Merge(cp.ViewData_ProductionEP4_Synchronism(q, r, DATABASE_REMOTE));
 
                             // Users
-                            DataRow row1 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP4"].Rows[0]["Usuario"].ToString() + "'").FirstOrDefault();
+                            DataRow row1 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP4"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
                             if (row1 == null) return false;
                             cp.IIDUser = Convert.ToInt32(row1["IDAgent"]);
 
@@ -935,7 +940,7 @@ namespace appConnection_ralleTor
                             ds.Merge(cp.ViewData_ProductionEP3_Synchronism(q, r, DATABASE_REMOTE));
 
                             // Users
-                            DataRow row2 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP3"].Rows[0]["Usuario"].ToString() + "'").FirstOrDefault();
+                            DataRow row2 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP3"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
                             if (row2 == null) return false;
                             cp.IIDUser = Convert.ToInt32(row2["IDAgent"]);
 
@@ -1181,7 +1186,7 @@ namespace appConnection_ralleTor
                             ds.Merge(cp.ViewData_ProductionEP4_Synchronism(q, r, DATABASE_LOCAL));
 
                             // Users
-                            DataRow row1 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP4"].Rows[0]["Usuario"].ToString() + "'").FirstOrDefault();
+                            DataRow row1 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP4"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
                             if (row1 == null) return false;
                             cp.IIDUser = Convert.ToInt32(row1["IDAgent"]);
 
@@ -1232,7 +1237,7 @@ namespace appConnection_ralleTor
                             ds.Merge(cp.ViewData_ProductionEP3_Synchronism(q, r, DATABASE_LOCAL));
 
                             // Users
-                            DataRow row2 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP3"].Rows[0]["Usuario"].ToString() + "'").FirstOrDefault();
+                            DataRow row2 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP3"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
                             if (row2 == null) return false;
                             cp.IIDUser = Convert.ToInt32(row2["IDAgent"]);
 
@@ -1484,7 +1489,7 @@ namespace appConnection_ralleTor
                             ds.Merge(cp.ViewData_ProductionEP4_Synchronism(q, r, DATABASE_LOCAL));
 
                             // Users
-                            DataRow row1 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP4"].Rows[0]["Usuario"].ToString() + "'").FirstOrDefault();
+                            DataRow row1 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP4"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
                             if (row1 == null) return false;
                             cp.IIDUser = Convert.ToInt32(row1["IDAgent"]);
 
@@ -1525,7 +1530,7 @@ namespace appConnection_ralleTor
                             ds.Merge(cp.ViewData_ProductionEP3_Synchronism(q, r, DATABASE_LOCAL));
 
                             // Users
-                            DataRow row2 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP3"].Rows[0]["Usuario"].ToString() + "'").FirstOrDefault();
+                            DataRow row2 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP3"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
                             if (row2 == null) return false;
                             cp.IIDUser = Convert.ToInt32(row2["IDAgent"]);
 

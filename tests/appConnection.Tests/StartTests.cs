@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Windows.Forms;
 
 using Microsoft.Win32;
@@ -32,6 +34,43 @@ namespace appConnection.Tests
                 Assert.StartsWith("server=localhost;", cm.readRegistry("HostLocal"));
                 Assert.True(App.Until(() => cm.readRegistry("isConnected") != "", 5));
             }
+        }
+
+        [Fact]
+        public void Start_takes_a_saved_path_without_a_backslash_whole_as_the_file_name()
+        {
+            Db.Reset();
+            cm.saveRegistry("PathUpload", "dados.csv");
+
+            using (App app = App.Start())
+            {
+                Assert.Equal("", app.Ui(() => app.Control<TextBox>("txtPath").Text));
+                Assert.Equal("dados.csv", app.Ui(() => app.Control<TextBox>("txtTargetFile").Text));
+            }
+        }
+
+        [Fact]
+        public void Error_log_that_ErrorLogging_writes_is_the_one_ReadError_shows()
+        {
+            string sCurrent = Directory.GetCurrentDirectory();
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            try
+            {
+                // The log's Windows path is one file name in the current folder here.
+                Directory.SetCurrentDirectory(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName);
+                ClassConnection.ErrorLogging(new Exception("falha de teste"));
+                Console.SetOut(output);
+
+                ClassConnection.ReadError();
+            }
+            finally
+            {
+                Console.SetOut(console);
+                Directory.SetCurrentDirectory(sCurrent);
+            }
+
+            Assert.Contains("Error Message: falha de teste", output.ToString());
         }
 
         [Fact]
