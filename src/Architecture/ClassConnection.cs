@@ -41,9 +41,15 @@ namespace appConnection_ralleTor.Architecture
             {
                 MyCnn().Open();
             }
-            cmd.ExecuteNonQuery();
-            cmd.Dispose();
-            MyCnn().Close();
+            try
+            {
+                cmd.ExecuteNonQuery();
+                cmd.Dispose();
+            }
+            finally
+            {
+                MyCnn().Close();
+            }
         }
         public void Disconnect()
         {
@@ -54,9 +60,15 @@ namespace appConnection_ralleTor.Architecture
             if (myConn.State.ToString() != "Open")
                 myConn.Open();
 
-            cmd.ExecuteNonQuery();
-            cmd.Dispose();
-            myConn.Close();
+            try
+            {
+                cmd.ExecuteNonQuery();
+                cmd.Dispose();
+            }
+            finally
+            {
+                myConn.Close();
+            }
         }
         public void Connect(MySqlCommand cmd, MySqlConnection myConn, ref bool bAnswer)
         {
@@ -80,6 +92,10 @@ namespace appConnection_ralleTor.Architecture
             catch (Exception ex)
             {
                 string sError = ex.ToString();
+            }
+            finally
+            {
+                myConn.Close();
             }
         }
 
@@ -107,7 +123,7 @@ namespace appConnection_ralleTor.Architecture
         public static void ReadError()
         {
             String pathError = "C:" + @"\Electron\";
-            String fileNameError = "e-GigaReadErrorLog.txt";
+            String fileNameError = "e-GigaErrorLogging.txt";
 
             string pathFileNameError = pathError + fileNameError;
 

@@ -54,7 +54,12 @@ namespace appConnection_ralleTor.Architecture
                 MySqlDataAdapter adpt = new MySqlDataAdapter(cmd);
                 adpt.Fill(ds, "Login");
             }
-            catch { }
+            catch
+            {
+                // A failed query leaves no "Login" table, so the caller can tell it from a login
+                // and password that matched no user, which leave the table empty.
+                if (ds.Tables.Contains("Login")) ds.Tables.Remove("Login");
+            }
 
             return ds;
         }

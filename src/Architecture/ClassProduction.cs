@@ -142,8 +142,8 @@ namespace appConnection_ralleTor.Architecture
         /// Clears the EP3 and EP4 detail tables as well as its own, so a record looked up by agent
         /// never sits beside detail rows from a previously selected record. Only
         /// "ProductionIDAgent" is refilled here; the two detail tables stay empty until their own
-        /// reads run again. Exceptions are caught and not rethrown, so the caller gets the DataSet
-        /// as the clearing left it.
+        /// reads run again. Exceptions are passed on to the caller, so a failed read is not taken
+        /// for an agent with no production record.
         /// </summary>
         public DataSet ViewData_ProductionIDAgent(int iID, bool isRemote)
         {
@@ -173,7 +173,7 @@ namespace appConnection_ralleTor.Architecture
             catch (Exception Ex)
             {
                 string rr = Ex.ToString();
-
+                throw;
             }
             return ds;
         }
@@ -1506,23 +1506,22 @@ namespace appConnection_ralleTor.Architecture
                 // The procedure runs through Fill, so the rows it returns decide the result below,
                 // not an affected-row count.
                 objAdapter.Fill(ds, "Synchronized");
+
+                // This read is inside the try. If the fill failed, or returned no row, or a
+                // database null in id_operation makes Convert.ToInt16 throw, the result stays
+                // false. Any nonzero id_operation, for example 3, gives false.
+                bResult = Convert.ToInt16(ds.Tables["Synchronized"].Rows[0]["id_operation"]) == 0 ? true : false;
             }
             catch (Exception Ex)
             {
                 string rr = Ex.ToString();
             }
 
-            // This read is outside the try. If the fill failed, the table is empty after the clear
-            // above, or absent on a first call, and the IndexOutOfRange or NullReference exception
-            // reaches the caller. A database null in id_operation also throws, because
-            // Convert.ToInt16 rejects DBNull. Any nonzero id_operation, for example 3, gives
-            // false.
-            bResult = Convert.ToInt16(ds.Tables["Synchronized"].Rows[0]["id_operation"]) == 0 ? true : false;
             return bResult;
         }
         /// <summary>
         /// Sends dtUpdate as text to pUpdateSynchronizedTotal and returns true when the "Update"
-        /// value of the first returned row equals dtUpdate exactly.
+        /// value of the first returned row equals dtUpdate to the whole second.
         /// </summary>
         public bool UpdateSynchronizedTotal(bool isRemote, DateTime dtUpdate)
         {
@@ -1549,17 +1548,16 @@ namespace appConnection_ralleTor.Architecture
                 MySqlDataAdapter objAdapter = new MySqlDataAdapter(objComm);
                 objAdapter.Fill(ds, "SynchronizedTotal");
 
+                // DateTime equality compares ticks only and ignores Kind. The text sent holds whole
+                // seconds, so dtUpdate is compared without its fraction of a second. This read is
+                // inside the try: if the fill failed, the table is empty (or absent on a first
+                // call) and the result stays false.
+                bResult = Convert.ToDateTime(ds.Tables["SynchronizedTotal"].Rows[0]["Update"]) == dtUpdate.AddTicks(-(dtUpdate.Ticks % TimeSpan.TicksPerSecond)) ? true : false;
             }
             catch (Exception Ex)
             {
                 string rr = Ex.ToString();
             }
-            // DateTime equality compares ticks only and ignores Kind. A dtUpdate carrying
-            // milliseconds can't equal a value rebuilt from whole-second text, so true needs a
-            // whole-second dtUpdate that the procedure hands back unchanged. This read is outside
-            // the try: if the fill failed, the table is empty (or absent on a first call) and the
-            // exception reaches the caller instead of a false result.
-            bResult = Convert.ToDateTime(ds.Tables["SynchronizedTotal"].Rows[0]["Update"]) == dtUpdate ? true : false;
             return bResult;
         }
     }

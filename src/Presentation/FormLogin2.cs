@@ -8,7 +8,8 @@ namespace appConnection_ralleTor.Presentation
 {
     /// <summary>
     /// Login box: OK checks the login and password on the remote database through ClassLogin and,
-    /// on a match, hands the user on and closes with OK; otherwise it shows a message and stays open.
+    /// on a match, hands the user on and closes with OK; otherwise it shows a message, a refusal or
+    /// a failure to reach the database, and stays open.
     /// </summary>
     public partial class FormLogin2 : Form
     {
@@ -39,7 +40,13 @@ namespace appConnection_ralleTor.Presentation
             DataTable dt = cl.ViewData(txtLogin.Text, txtPassword.Text).Tables["Login"];
             Cursor.Current = Cursors.Default;
 
-            if (dt == null || dt.Rows.Count == 0)
+            if (dt == null)
+            {
+                lblMessage.Text = "Falha na comunicação com o banco de dados.";
+                return;
+            }
+
+            if (dt.Rows.Count == 0)
             {
                 lblMessage.Text = "Login ou senha inválidos.";
                 txtPassword.Clear();

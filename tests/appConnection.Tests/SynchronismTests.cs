@@ -113,6 +113,20 @@ namespace appConnection.Tests
         }
 
         [Fact]
+        public void Marks_answer_false_when_the_database_fails_and_the_stamp_is_kept_to_the_second()
+        {
+            ClassProduction cp = new ClassProduction();
+            DateTime dNow = new DateTime(2026, 4, 2, 9, 30, 15, 250);
+
+            Assert.True(cp.UpdateSynchronizedTotal(false, dNow));
+            Assert.Equal(dNow.AddMilliseconds(-250), SyncDate(Db.LOCAL));
+
+            cm.saveRegistry("HostLocal", Db.Cs("localhost", Db.LOCAL, 1));
+            Assert.False(cp.UpdateSynchronizedTotal(false, dNow));
+            Assert.False(cp.UpdateSynchronized(false, 101));
+        }
+
+        [Fact]
         public void Round_is_skipped_while_the_monitor_says_disconnected()
         {
             Db.Agent(Db.REMOTE, 301, 7);

@@ -87,7 +87,7 @@ namespace appConnection.Tests
         }
 
         [Fact]
-        public void Login_box_refuses_a_wrong_password_and_an_empty_login_and_stays_open()
+        public void Login_box_refuses_a_wrong_password_and_an_empty_login_and_stays_open_and_tells_a_database_failure_apart()
         {
             Db.User(Db.REMOTE, 102, "bia", "outra", isActive: false);
             using (FormLogin2 login = new FormLogin2())
@@ -105,6 +105,15 @@ namespace appConnection.Tests
                     Assert.False(login.IsLogged);
                     Assert.NotEqual(DialogResult.OK, login.DialogResult);
                 }
+
+                cm.saveRegistry("Host", Db.Cs("db1.example", Db.REMOTE, 1));
+                App.Part<TextBox>(login, "txtLogin").Text = "ana";
+                App.Part<TextBox>(login, "txtPassword").Text = "senha";
+                App.Part<Button>(login, "btnOK").PerformClick();
+
+                Assert.StartsWith("Falha na comunicação", App.Part<Label>(login, "lblMessage").Text);
+                Assert.True(login.Visible);
+                Assert.False(login.IsLogged);
             }
         }
 
