@@ -22,8 +22,8 @@ namespace appConnection_ralleTor
         ClassUsers us = new ClassUsers();
         public System.Media.SoundPlayer spCriticalStop = new System.Media.SoundPlayer(Properties.Resources.Waves_Windows_Critical_Stop);
         public System.Media.SoundPlayer spSuccess = new System.Media.SoundPlayer(Properties.Resources.Waves_Windows_Exclamation);
-        public System.Media.SoundPlayer spError = new System.Media.SoundPlayer(Properties.Resources.Waves_Error_Aliens);
-        public System.Media.SoundPlayer spErrorAliens = new System.Media.SoundPlayer(Properties.Resources.Waves_Windows_Error);
+        public System.Media.SoundPlayer spErrorAliens = new System.Media.SoundPlayer(Properties.Resources.Waves_Error_Aliens);
+        public System.Media.SoundPlayer spError = new System.Media.SoundPlayer(Properties.Resources.Waves_Windows_Error);
         public System.Media.SoundPlayer spAlarms = new System.Media.SoundPlayer(Properties.Resources.Waves_Windows_Alarms);
         public System.Media.SoundPlayer spLogon = new System.Media.SoundPlayer(Properties.Resources.Waves_Windows_Logon);
         public System.Media.SoundPlayer spLogoff = new System.Media.SoundPlayer(Properties.Resources.Waves_Windows_Logon);
@@ -33,7 +33,7 @@ namespace appConnection_ralleTor
         /// This starts at DateTime.MinValue, where every check counts as due. Load moves it forward
         /// through cmbScanTime before the worker thread exists.
         /// </summary>
-        DateTime datetime = new DateTime();
+        DateTime dtNextScan = new DateTime();
         bool isConnected = false;
         int iConnection;
         /// <summary>
@@ -48,7 +48,7 @@ namespace appConnection_ralleTor
         /// </summary>
         private const bool DATABASE_REMOTE = true;
         private const bool DATABASE_LOCAL = false;
-        Thread viaSecondLine;
+        Thread threadSecondLine;
         volatile bool isStopping = false;
         int iIDAgent = 0;
         int iIDUser = 0;
@@ -138,14 +138,14 @@ namespace appConnection_ralleTor
         {
             // verifica se este programa ja esta rodando
             string sProcName = Process.GetCurrentProcess().ProcessName;
-            int q = 0;
+            int iCount = 0;
             // By name: reading the name of a process that ends meanwhile would throw here.
             foreach (Process theProc in Process.GetProcessesByName(sProcName))
             {
                 if (theProc.ProcessName == sProcName)
                 {
-                    q++;
-                    if (q > 1)
+                    iCount++;
+                    if (iCount > 1)
                     {
                         theProc.Kill();
                     }
@@ -261,31 +261,31 @@ namespace appConnection_ralleTor
         private void CommandThreading_StartSecondLine()
         {
             // A live worker is never doubled. A thread that has ended is replaced by a new one.
-            if (viaSecondLine != null && viaSecondLine.IsAlive) return;
-            viaSecondLine = new Thread(UpdateIfTheDatabaseIsConnected);
-            viaSecondLine.Name = "SL";
-            viaSecondLine.Start();
+            if (threadSecondLine != null && threadSecondLine.IsAlive) return;
+            threadSecondLine = new Thread(UpdateIfTheDatabaseIsConnected);
+            threadSecondLine.Name = "SL";
+            threadSecondLine.Start();
         }
 
         private void CommandThreading_StopSecondLine()
         {
-            if (viaSecondLine == null) return;
+            if (threadSecondLine == null) return;
 
             // The worker leaves its loop at the next pass. Under Mono, aborting it in the middle of
             // a pass can crash the runtime as the thread ends, so Abort is kept for a worker still
             // stuck after 5 s, such as one waiting on a connection.
             isStopping = true;
-            viaSecondLine.Join(5000);
+            threadSecondLine.Join(5000);
 
-            if (viaSecondLine.IsAlive)
+            if (threadSecondLine.IsAlive)
             {
                 // Abort raises ThreadAbortException inside the worker loop, and Join waits for the
                 // thread to end. Any exception is swallowed so Exit still closes the form.
                 try
                 {
-                    viaSecondLine.Abort();
+                    threadSecondLine.Abort();
                     Thread.Sleep(1000);
-                    viaSecondLine.Join();
+                    threadSecondLine.Join();
                 }
                 catch
                 {
@@ -309,7 +309,7 @@ namespace appConnection_ralleTor
                 // The worker tests the connection only while the deadline has passed. The next
                 // tick pushes the deadline on, so the checks fall in the short gap between the
                 // deadline and that tick.
-                if (DateTime.Now >= datetime)
+                if (DateTime.Now >= dtNextScan)
                 {
                     // The result is kept in the field and in the registry as "1" or "0". The sync
                     // methods read the field, and the tick reads the registry value.
@@ -335,7 +335,7 @@ namespace appConnection_ralleTor
 
             tssLabelTimer.Text = DateTime.Now.ToLongTimeString();
 
-            if (DateTime.Now >= datetime)
+            if (DateTime.Now >= dtNextScan)
             {
                 #region
                 try
@@ -424,7 +424,7 @@ namespace appConnection_ralleTor
                             // was read, and the round ends here.
                             if (!bResult) return;
 
-                            if (MakeSynchrnism_From_Remote_To_Local_Method2())
+                            if (MakeSynchronism_From_Remote_To_Local_Method2())
                             {
                             }
                             else
@@ -440,7 +440,7 @@ namespace appConnection_ralleTor
 
                             if (!bResult) return;
 
-                            if (MakeSynchrnism_From_Local_To_Remote_Method2())
+                            if (MakeSynchronism_From_Local_To_Remote_Method2())
                             {
                             }
                             else
@@ -467,7 +467,7 @@ namespace appConnection_ralleTor
         /// UpdateSynchronized marks the local side first, then the remote one. Returns true only
         /// when the last row succeeded and the local SynchronizedTotal was stamped.
         /// </summary>
-        private bool MakeSynchrnism_From_Remote_To_Local()
+        private bool MakeSynchronism_From_Remote_To_Local()
         {
             int row = 0;
             #region
@@ -567,13 +567,13 @@ namespace appConnection_ralleTor
                     }
                     else
                     {
-                        int q = 0;
-                        int r = 0;
+                        int iSerialNumber = 0;
+                        int iOrder = 0;
 
                         // The serial number and order from the agent's record select its
                         // checklist.
-                        q = Convert.ToInt32(ds.Tables["ProductionIDAgent"].Rows[0]["NumeroSerie"]);
-                        r = Convert.ToInt32(ds.Tables["ProductionIDAgent"].Rows[0]["OrderPR"]);
+                        iSerialNumber = Convert.ToInt32(ds.Tables["ProductionIDAgent"].Rows[0]["NumeroSerie"]);
+                        iOrder = Convert.ToInt32(ds.Tables["ProductionIDAgent"].Rows[0]["OrderPR"]);
 
 
                         int iTipoEquipamento = 0;
@@ -586,16 +586,16 @@ namespace appConnection_ralleTor
                             if (!isConnected) return false;
 
                             // Production
-                            ds.Merge(cp.ViewData_ProductionEP4_Synchronism(q, r, DATABASE_REMOTE));
+                            ds.Merge(cp.ViewData_ProductionEP4_Synchronism(iSerialNumber, iOrder, DATABASE_REMOTE));
 
                             // Users
-                            DataRow row1 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP4"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
+                            DataRow drUser = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP4"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
                             // An unknown login ends the whole method with false, not just this
                             // row. An empty ProductionEP4 table makes Rows[0] on the line above
                             // throw, which ends the tick round instead. A single quote in a login
                             // is doubled, as the filter expression's quoting asks.
-                            if (row1 == null) return false;
-                            cp.IIDUser = Convert.ToInt32(row1["IDAgent"]);
+                            if (drUser == null) return false;
+                            cp.IIDUser = Convert.ToInt32(drUser["IDAgent"]);
 
                             cp.DTChecklist = ds.Tables["ProductionEP4"];
 
@@ -641,14 +641,14 @@ namespace appConnection_ralleTor
                             if (!isConnected) return false;
 
                             // Production
-                            ds.Merge(cp.ViewData_ProductionEP3_Synchronism(q, r, DATABASE_REMOTE));
+                            ds.Merge(cp.ViewData_ProductionEP3_Synchronism(iSerialNumber, iOrder, DATABASE_REMOTE));
 
                             // Users
-                            DataRow row2 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP3"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
+                            DataRow drUser = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP3"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
                             // Same rule as the EP4 branch: no matching login ends the method, and
                             // an empty ProductionEP3 table throws on the line above.
-                            if (row2 == null) return false;
-                            cp.IIDUser = Convert.ToInt32(row2["IDAgent"]);
+                            if (drUser == null) return false;
+                            cp.IIDUser = Convert.ToInt32(drUser["IDAgent"]);
 
                             cp.DTChecklist = ds.Tables["ProductionEP3"];
 
@@ -791,11 +791,11 @@ namespace appConnection_ralleTor
         }
 
         /// <summary>
-        /// The same walk as MakeSynchrnism_From_Remote_To_Local. The difference is that the
+        /// The same walk as MakeSynchronism_From_Remote_To_Local. The difference is that the
         /// SynchronismAgents row itself goes to each save through DRChecklist, and after a save
         /// only the remote side, the source, is marked through UpdateSynchronized.
         /// </summary>
-        private bool MakeSynchrnism_From_Remote_To_Local_Method2()
+        private bool MakeSynchronism_From_Remote_To_Local_Method2()
         {
             int row = 0;
             #region
@@ -882,11 +882,11 @@ namespace appConnection_ralleTor
                     }
                     else
                     {
-                        int q = 0;
-                        int r = 0;
+                        int iSerialNumber = 0;
+                        int iOrder = 0;
 
-                        q = Convert.ToInt32(ds.Tables["ProductionIDAgent"].Rows[0]["NumeroSerie"]);
-                        r = Convert.ToInt32(ds.Tables["ProductionIDAgent"].Rows[0]["OrderPR"]);
+                        iSerialNumber = Convert.ToInt32(ds.Tables["ProductionIDAgent"].Rows[0]["NumeroSerie"]);
+                        iOrder = Convert.ToInt32(ds.Tables["ProductionIDAgent"].Rows[0]["OrderPR"]);
 
                         int iTipoEquipamento = 0;
                         iTipoEquipamento = Convert.ToInt32(ds.Tables["ProductionIDAgent"].Rows[0]["TipoEquipamento"]);
@@ -896,12 +896,12 @@ namespace appConnection_ralleTor
                             if (!isConnected) return false;
 
                             // Production
-                            ds.Merge(cp.ViewData_ProductionEP4_Synchronism(q, r, DATABASE_REMOTE));
+                            ds.Merge(cp.ViewData_ProductionEP4_Synchronism(iSerialNumber, iOrder, DATABASE_REMOTE));
 
                             // Users
-                            DataRow row1 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP4"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
-                            if (row1 == null) return false;
-                            cp.IIDUser = Convert.ToInt32(row1["IDAgent"]);
+                            DataRow drUser = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP4"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
+                            if (drUser == null) return false;
+                            cp.IIDUser = Convert.ToInt32(drUser["IDAgent"]);
 
                             cp.DTChecklist = ds.Tables["ProductionEP4"];
                             // DataRow Synchronism     
@@ -937,12 +937,12 @@ namespace appConnection_ralleTor
                             if (!isConnected) return false;
 
                             // Production
-                            ds.Merge(cp.ViewData_ProductionEP3_Synchronism(q, r, DATABASE_REMOTE));
+                            ds.Merge(cp.ViewData_ProductionEP3_Synchronism(iSerialNumber, iOrder, DATABASE_REMOTE));
 
                             // Users
-                            DataRow row2 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP3"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
-                            if (row2 == null) return false;
-                            cp.IIDUser = Convert.ToInt32(row2["IDAgent"]);
+                            DataRow drUser = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP3"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
+                            if (drUser == null) return false;
+                            cp.IIDUser = Convert.ToInt32(drUser["IDAgent"]);
 
                             cp.DTChecklist = ds.Tables["ProductionEP3"];
                             // DataRow Synchronism     
@@ -1071,11 +1071,11 @@ namespace appConnection_ralleTor
         }
 
         /// <summary>
-        /// Mirror of MakeSynchrnism_From_Remote_To_Local. It reads from local, saves to remote,
+        /// Mirror of MakeSynchronism_From_Remote_To_Local. It reads from local, saves to remote,
         /// marks remote and then local, and finally stamps the remote SynchronizedTotal with the
         /// local date.
         /// </summary>
-        private bool MakeSynchrnism_From_Local_To_Remote()
+        private bool MakeSynchronism_From_Local_To_Remote()
         {
             int row = 0;
             #region
@@ -1168,11 +1168,11 @@ namespace appConnection_ralleTor
                     }
                     else
                     {
-                        int q = 0;
-                        int r = 0;
+                        int iSerialNumber = 0;
+                        int iOrder = 0;
 
-                        q = Convert.ToInt32(ds.Tables["ProductionIDAgent"].Rows[0]["NumeroSerie"]);
-                        r = Convert.ToInt32(ds.Tables["ProductionIDAgent"].Rows[0]["OrderPR"]);
+                        iSerialNumber = Convert.ToInt32(ds.Tables["ProductionIDAgent"].Rows[0]["NumeroSerie"]);
+                        iOrder = Convert.ToInt32(ds.Tables["ProductionIDAgent"].Rows[0]["OrderPR"]);
 
 
                         int iTipoEquipamento = 0;
@@ -1183,12 +1183,12 @@ namespace appConnection_ralleTor
                             if (!isConnected) return false;
 
                             // Production
-                            ds.Merge(cp.ViewData_ProductionEP4_Synchronism(q, r, DATABASE_LOCAL));
+                            ds.Merge(cp.ViewData_ProductionEP4_Synchronism(iSerialNumber, iOrder, DATABASE_LOCAL));
 
                             // Users
-                            DataRow row1 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP4"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
-                            if (row1 == null) return false;
-                            cp.IIDUser = Convert.ToInt32(row1["IDAgent"]);
+                            DataRow drUser = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP4"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
+                            if (drUser == null) return false;
+                            cp.IIDUser = Convert.ToInt32(drUser["IDAgent"]);
 
                             cp.DTChecklist = ds.Tables["ProductionEP4"];
 
@@ -1234,12 +1234,12 @@ namespace appConnection_ralleTor
                             if (!isConnected) return false;
 
                             // Production
-                            ds.Merge(cp.ViewData_ProductionEP3_Synchronism(q, r, DATABASE_LOCAL));
+                            ds.Merge(cp.ViewData_ProductionEP3_Synchronism(iSerialNumber, iOrder, DATABASE_LOCAL));
 
                             // Users
-                            DataRow row2 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP3"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
-                            if (row2 == null) return false;
-                            cp.IIDUser = Convert.ToInt32(row2["IDAgent"]);
+                            DataRow drUser = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP3"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
+                            if (drUser == null) return false;
+                            cp.IIDUser = Convert.ToInt32(drUser["IDAgent"]);
 
                             cp.DTChecklist = ds.Tables["ProductionEP3"];
 
@@ -1387,7 +1387,7 @@ namespace appConnection_ralleTor
         /// Mirror of the remote-to-local Method2. It reads from local, saves to remote with the
         /// sync row in DRChecklist, and marks only the local side, the source.
         /// </summary>
-        private bool MakeSynchrnism_From_Local_To_Remote_Method2()
+        private bool MakeSynchronism_From_Local_To_Remote_Method2()
         {
             int row = 0;
             #region
@@ -1472,11 +1472,11 @@ namespace appConnection_ralleTor
 
                     else
                     {
-                        int q = 0;
-                        int r = 0;
+                        int iSerialNumber = 0;
+                        int iOrder = 0;
 
-                        q = Convert.ToInt32(ds.Tables["ProductionIDAgent"].Rows[0]["NumeroSerie"]);
-                        r = Convert.ToInt32(ds.Tables["ProductionIDAgent"].Rows[0]["OrderPR"]);
+                        iSerialNumber = Convert.ToInt32(ds.Tables["ProductionIDAgent"].Rows[0]["NumeroSerie"]);
+                        iOrder = Convert.ToInt32(ds.Tables["ProductionIDAgent"].Rows[0]["OrderPR"]);
 
                         int iTipoEquipamento = 0;
                         iTipoEquipamento = Convert.ToInt32(ds.Tables["ProductionIDAgent"].Rows[0]["TipoEquipamento"]);
@@ -1486,12 +1486,12 @@ namespace appConnection_ralleTor
                             if (!isConnected) return false;
 
                             // Production
-                            ds.Merge(cp.ViewData_ProductionEP4_Synchronism(q, r, DATABASE_LOCAL));
+                            ds.Merge(cp.ViewData_ProductionEP4_Synchronism(iSerialNumber, iOrder, DATABASE_LOCAL));
 
                             // Users
-                            DataRow row1 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP4"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
-                            if (row1 == null) return false;
-                            cp.IIDUser = Convert.ToInt32(row1["IDAgent"]);
+                            DataRow drUser = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP4"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
+                            if (drUser == null) return false;
+                            cp.IIDUser = Convert.ToInt32(drUser["IDAgent"]);
 
                             cp.DTChecklist = ds.Tables["ProductionEP4"];
                             // DataRow Synchronism     
@@ -1527,12 +1527,12 @@ namespace appConnection_ralleTor
                             if (!isConnected) return false;
 
                             // Production
-                            ds.Merge(cp.ViewData_ProductionEP3_Synchronism(q, r, DATABASE_LOCAL));
+                            ds.Merge(cp.ViewData_ProductionEP3_Synchronism(iSerialNumber, iOrder, DATABASE_LOCAL));
 
                             // Users
-                            DataRow row2 = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP3"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
-                            if (row2 == null) return false;
-                            cp.IIDUser = Convert.ToInt32(row2["IDAgent"]);
+                            DataRow drUser = ds.Tables["Users"].Select("Login = '" + ds.Tables["ProductionEP3"].Rows[0]["Usuario"].ToString().Replace("'", "''") + "'").FirstOrDefault();
+                            if (drUser == null) return false;
+                            cp.IIDUser = Convert.ToInt32(drUser["IDAgent"]);
 
                             cp.DTChecklist = ds.Tables["ProductionEP3"];
                             // DataRow Synchronism     
@@ -1943,18 +1943,18 @@ namespace appConnection_ralleTor
             DataCheckList.Add("pr_display1_test");
             DataCheckList.Add("pr_display2_test");
             // Counts columns read as 0 before the loop stopped.
-            int q = 0;
+            int iFailCount = 0;
             for (int i = 0; i < DataCheckList.Count; i++)
             {
                 // A DBNull value or a missing Rows[0] throws here, and nothing in this method
                 // catches it.
                 iResultOfAll = Convert.ToInt16(dtChecklistOfAll.Rows[0][DataCheckList[i]]);
                 if (iResultOfAll == 2) { break; }
-                if (iResultOfAll == 0) q++;
+                if (iResultOfAll == 0) iFailCount++;
             }
 
             // burning time [=00h] ou [<24h]
-            if (iResultOfAll == 1 && q > 0) iResultOfAll = Convert.ToInt16(dtChecklistOfAll.Rows[0]["pr_burning_time"]) >= 1440 ? 1 : 3;
+            if (iResultOfAll == 1 && iFailCount > 0) iResultOfAll = Convert.ToInt16(dtChecklistOfAll.Rows[0]["pr_burning_time"]) >= 1440 ? 1 : 3;
         }
 
         private void btnExit_Click(object sender, EventArgs e)
@@ -1973,7 +1973,7 @@ namespace appConnection_ralleTor
             // The deadline is set the chosen interval ahead. "5000" gives now + 5 s, and "240000"
             // gives now + 4 min. Both the tick and the worker thread act only after the clock
             // passes it, so the period is the value shown in the list.
-            datetime = DateTime.Now.AddMilliseconds(Convert.ToInt32(((dynamic)cmbScanTime.SelectedItem).Value));
+            dtNextScan = DateTime.Now.AddMilliseconds(Convert.ToInt32(((dynamic)cmbScanTime.SelectedItem).Value));
         }
 
         private void btnMinimize_Click(object sender, EventArgs e)

@@ -92,8 +92,8 @@ namespace appConnection_ralleTor.Architecture
                 }
                 else
                 {
-                    ToolStripItem col_ = (ToolStripItem)col[ctr];
-                    res.ApplyResources(col_, col_.Name, lang);
+                    ToolStripItem c = (ToolStripItem)col[ctr];
+                    res.ApplyResources(c, c.Name, lang);
                 }
             }
         }

@@ -72,16 +72,16 @@ namespace appConnection_ralleTor.Architecture
 			//
 			// Routine
 			//
-			int x = 0;
+			int iActive = 0;
 			if (bShowActive)
-				x = 1;
+				iActive = 1;
 
             //
             // Bind Data from remote connection
             //
             using (MySqlConnection connMySql = new MySqlConnection(cm.IsRemoteConnection(true)))
             {
-                MySqlCommand mySqlCommand = new MySqlCommand("CALL pGetUsers(" + x + ");", connMySql);
+                MySqlCommand mySqlCommand = new MySqlCommand("CALL pGetUsers(" + iActive + ");", connMySql);
                 MySqlDataAdapter mySqlData = new MySqlDataAdapter(mySqlCommand);
                 mySqlData.Fill(this.ds, "UsersRemote");
             }
@@ -91,7 +91,7 @@ namespace appConnection_ralleTor.Architecture
             //
             using (MySqlConnection connMySql = new MySqlConnection(cm.IsRemoteConnection(false)))
             {
-                MySqlCommand mySqlCommand = new MySqlCommand("CALL pGetUsers(" + x + ");", connMySql);
+                MySqlCommand mySqlCommand = new MySqlCommand("CALL pGetUsers(" + iActive + ");", connMySql);
                 MySqlDataAdapter mySqlData = new MySqlDataAdapter(mySqlCommand);
                 mySqlData.Fill(this.ds, "UsersLocal");
             }

@@ -40,7 +40,7 @@ namespace appConnection.Tests
             app.UiThread.IsBackground = true;
             app.UiThread.Start();
             Until(() => (app.Form = app.Form ?? Application.OpenForms.OfType<FormNotifyIcon>().FirstOrDefault(f => !earlier.Contains(f))) != null
-                && app.Form.IsHandleCreated && app.Field("viaSecondLine") != null, 20);
+                && app.Form.IsHandleCreated && app.Field("threadSecondLine") != null, 20);
             return app;
         }
 

@@ -141,13 +141,13 @@ namespace appConnection.Tests
                 t.GetField("isConnected", bf).SetValue(form, true);
 
                 cm.saveRegistry("isConnected", "0");
-                t.GetField("datetime", bf).SetValue(form, DateTime.MinValue);
+                t.GetField("dtNextScan", bf).SetValue(form, DateTime.MinValue);
                 tick();
                 Assert.Equal(1, Pending(Db.REMOTE));
                 Assert.Equal(0, Db.Count(Db.LOCAL, "SELECT COUNT(*) FROM tb_agent"));
 
                 cm.saveRegistry("isConnected", "1");
-                t.GetField("datetime", bf).SetValue(form, DateTime.MinValue);
+                t.GetField("dtNextScan", bf).SetValue(form, DateTime.MinValue);
                 tick();
                 Assert.Equal(0, Pending(Db.REMOTE));
                 Assert.Equal(1, Db.Count(Db.LOCAL, "SELECT COUNT(*) FROM tb_agent WHERE id_agent = 301"));

@@ -56,7 +56,7 @@ namespace appConnection.Tests
                 DateTime dBefore = DateTime.Now;
                 app.Ui(() => app.Control<ComboBox>("cmbScanTime").SelectedIndex = 3); // "30 segundos"
 
-                Assert.InRange((DateTime)app.Field("datetime"), dBefore.AddSeconds(30), DateTime.Now.AddSeconds(30));
+                Assert.InRange((DateTime)app.Field("dtNextScan"), dBefore.AddSeconds(30), DateTime.Now.AddSeconds(30));
             }
         }
 
@@ -207,7 +207,7 @@ namespace appConnection.Tests
         {
             using (App app = App.Start())
             {
-                Thread worker = (Thread)app.Field("viaSecondLine");
+                Thread worker = (Thread)app.Field("threadSecondLine");
                 System.Windows.Forms.Timer timer = app.Control<System.Windows.Forms.Timer>("myTimer");
 
                 app.Handler("btnExit_Click", wait: false);
