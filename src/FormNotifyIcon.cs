@@ -44,7 +44,7 @@ namespace appConnection_ralleTor
         public const int iEQUIPMENT_EP4 = 33;
         /// <summary>
         /// This flag is the bool every data call takes to choose the database: true is remote,
-        /// false is local. Calls that pass a bare false mean local.
+        /// false is local.
         /// </summary>
         private const bool DATABASE_REMOTE = true;
         private const bool DATABASE_LOCAL = false;
@@ -212,7 +212,7 @@ namespace appConnection_ralleTor
         {
             get
             {
-                string sOS = Environment.Is64BitOperatingSystem.ToString() == "True" ? "64bit" : "32bit";
+                string sOS = Environment.Is64BitOperatingSystem ? "64bit" : "32bit";
                 int iSystemOs = 0;
 
                 IEnumerable<string> SystemOperation = Directory.GetDirectories(Environment.GetEnvironmentVariable("SystemRoot")).Where(s => s.Equals("C:\\Windows\\System32"));
@@ -409,10 +409,10 @@ namespace appConnection_ralleTor
                     // below ends the round.
                     if (Convert.ToInt16(cm.readRegistry("isConnected")) == 1)
                     {
-                        // Users are always read from the remote side, in both directions. The sync
-                        // methods look up checklist logins in this table whichever database the
-                        // checklist comes from.
-                        ds.Merge(us.ViewData(DATABASE_REMOTE));
+                        // The active users, from whichever side lists more of them, in both
+                        // directions. The sync methods look up checklist logins in this table
+                        // whichever database the checklist comes from.
+                        ds.Merge(us.ViewData(true));
                         // The side with more records is the source. For example, with remote 120
                         // and local 117, the listed remote rows are copied to local.
                         if (iNumberOfRecordsRemote > iNumberOfRecordsLocal)
@@ -536,7 +536,7 @@ namespace appConnection_ralleTor
                             if (!isConnected) return false;
 
                             // acerta o datetime do registro que sera refeito "DATABASE_LOCAL", AgentTypeID = 7
-                            if (cp.UpdateSynchronized(false, AgentFrom))
+                            if (cp.UpdateSynchronized(DATABASE_LOCAL, AgentFrom))
                             {
                                 if (!isConnected) return false;
 
@@ -606,7 +606,7 @@ namespace appConnection_ralleTor
                                 if (!isConnected) return false;
 
                                 // acerta o datetime do registro que sera refeito "DATABASE_LOCAL", AgentTypeID = 7
-                                if (cp.UpdateSynchronized(false, AgentFrom))
+                                if (cp.UpdateSynchronized(DATABASE_LOCAL, AgentFrom))
                                 {
                                     if (!isConnected) return false;
 
@@ -658,7 +658,7 @@ namespace appConnection_ralleTor
                             {
                                 if (!isConnected) return false;
 
-                                if (cp.UpdateSynchronized(false, AgentFrom))
+                                if (cp.UpdateSynchronized(DATABASE_LOCAL, AgentFrom))
                                 {
                                     if (!isConnected) return false;
 
@@ -729,7 +729,7 @@ namespace appConnection_ralleTor
                     {
                         if (!isConnected) return false;
 
-                        if (cp.UpdateSynchronized(false, AgentFrom))
+                        if (cp.UpdateSynchronized(DATABASE_LOCAL, AgentFrom))
                         {
                             if (!isConnected) return false;
 
@@ -770,9 +770,8 @@ namespace appConnection_ralleTor
             {
                 if (bResult)
                 {
-                    // false is DATABASE_LOCAL, so the local SynchronizedTotal gets the remote date
-                    // read in the tick.
-                    if (cp.UpdateSynchronizedTotal(false, dtRemote))
+                    // The local SynchronizedTotal gets the remote date read in the tick.
+                    if (cp.UpdateSynchronizedTotal(DATABASE_LOCAL, dtRemote))
                     {
                         bResult = true;
                         spStartup.Play(); // end of successful synchronism
@@ -1052,7 +1051,7 @@ namespace appConnection_ralleTor
             {
                 if (bResult)
                 {
-                    if (cp.UpdateSynchronizedTotal(false, dtRemote))
+                    if (cp.UpdateSynchronizedTotal(DATABASE_LOCAL, dtRemote))
                     {
                         bResult = true;
                         spStartup.Play(); // end of successful synchronism
@@ -1362,9 +1361,8 @@ namespace appConnection_ralleTor
             {
                 if (bResult)
                 {
-                    // true is DATABASE_REMOTE, so this stamps the remote SynchronizedTotal with
-                    // the local date read in the tick.
-                    if (cp.UpdateSynchronizedTotal(true, dtLocal))
+                    // This stamps the remote SynchronizedTotal with the local date read in the tick.
+                    if (cp.UpdateSynchronizedTotal(DATABASE_REMOTE, dtLocal))
                     {
                         bResult = true;
                         spStartup.Play(); // end of successful synchronism
@@ -1641,8 +1639,8 @@ namespace appConnection_ralleTor
             {
                 if (bResult)
                 {
-                    // true is DATABASE_REMOTE: the remote SynchronizedTotal takes the local date.
-                    if (cp.UpdateSynchronizedTotal(true, dtLocal))
+                    // The remote SynchronizedTotal takes the local date.
+                    if (cp.UpdateSynchronizedTotal(DATABASE_REMOTE, dtLocal))
                     {
                         bResult = true;
                         spStartup.Play(); // end of successful synchronism

@@ -73,7 +73,7 @@ namespace appConnection_ralleTor.Architecture
                 }
                 else
                 {
-                    ToolStripItem c = (ToolStripItem)col[ctr];
+                    ToolStripItem c = col[ctr];
                     if (c.GetType() == typeof(ToolStripMenuItem))
                     {
                         ToolStripMenuItem m_ToolStripMenuItem = (ToolStripMenuItem)c;
@@ -92,7 +92,7 @@ namespace appConnection_ralleTor.Architecture
                 }
                 else
                 {
-                    ToolStripItem c = (ToolStripItem)col[ctr];
+                    ToolStripItem c = col[ctr];
                     res.ApplyResources(c, c.Name, lang);
                 }
             }

@@ -87,8 +87,8 @@ namespace appConnection_ralleTor.Architecture
                 // check.
                 foreach (DataTable dt in ds.Tables)
                 {
-                    if (dt.TableName == (string)"Production"
-                    ) ds.Tables[(string)"Production"].Rows.Clear();
+                    if (dt.TableName == "Production"
+                    ) ds.Tables["Production"].Rows.Clear();
                 }
 
                 // The returned string is used directly as the connection string; isRemote decides
@@ -153,12 +153,12 @@ namespace appConnection_ralleTor.Architecture
                 // simply not matched.
                 foreach (DataTable dt in ds.Tables)
                 {
-                    if (dt.TableName == (string)"ProductionIDAgent")
-                        ds.Tables[(string)"ProductionIDAgent"].Rows.Clear();
-                    if (dt.TableName == (string)"ProductionEP4")
-                        ds.Tables[(string)"ProductionEP4"].Rows.Clear();
-                    if (dt.TableName == (string)"ProductionEP3")
-                        ds.Tables[(string)"ProductionEP3"].Rows.Clear();
+                    if (dt.TableName == "ProductionIDAgent")
+                        ds.Tables["ProductionIDAgent"].Rows.Clear();
+                    if (dt.TableName == "ProductionEP4")
+                        ds.Tables["ProductionEP4"].Rows.Clear();
+                    if (dt.TableName == "ProductionEP3")
+                        ds.Tables["ProductionEP3"].Rows.Clear();
                 }
 
                 String _conn = cm.IsRemoteConnection(isRemote);
@@ -188,8 +188,8 @@ namespace appConnection_ralleTor.Architecture
             {
                 // This table is also written by ViewData_ProductionEP3_Synchronism and cleared by
                 // ViewData_ProductionIDAgent, so its rows come from whichever of those ran last.
-                if (dt.TableName == (string)"ProductionEP3")
-                    ds.Tables[(string)"ProductionEP3"].Rows.Clear();
+                if (dt.TableName == "ProductionEP3")
+                    ds.Tables["ProductionEP3"].Rows.Clear();
 
             }
 
@@ -217,8 +217,8 @@ namespace appConnection_ralleTor.Architecture
             {
                 foreach (DataTable dt in ds.Tables)
                 {
-                    if (dt.TableName == (string)"ProductionEP3")
-                        ds.Tables[(string)"ProductionEP3"].Rows.Clear();
+                    if (dt.TableName == "ProductionEP3")
+                        ds.Tables["ProductionEP3"].Rows.Clear();
 
                 }
 
@@ -244,8 +244,8 @@ namespace appConnection_ralleTor.Architecture
         {
             foreach (DataTable dt in ds.Tables)
             {
-                if (dt.TableName == (string)"ProductionEP4")
-                    ds.Tables[(string)"ProductionEP4"].Rows.Clear();
+                if (dt.TableName == "ProductionEP4")
+                    ds.Tables["ProductionEP4"].Rows.Clear();
 
             }
 
@@ -270,8 +270,8 @@ namespace appConnection_ralleTor.Architecture
         {
             foreach (DataTable dt in ds.Tables)
             {
-                if (dt.TableName == (string)"ProductionEP4")
-                    ds.Tables[(string)"ProductionEP4"].Rows.Clear();
+                if (dt.TableName == "ProductionEP4")
+                    ds.Tables["ProductionEP4"].Rows.Clear();
 
             }
 
@@ -297,8 +297,8 @@ namespace appConnection_ralleTor.Architecture
             
                 foreach (DataTable dt in ds.Tables)
                 {
-                    if (dt.TableName == (string)"ProductionEP3Last")
-                        ds.Tables[(string)"ProductionEP3Last"].Rows.Clear();
+                    if (dt.TableName == "ProductionEP3Last")
+                        ds.Tables["ProductionEP3Last"].Rows.Clear();
 
                 }
 
@@ -320,8 +320,8 @@ namespace appConnection_ralleTor.Architecture
         {
             foreach (DataTable dt in ds.Tables)
             {
-                if (dt.TableName == (string)"ProductionEP4Last")
-                    ds.Tables[(string)"ProductionEP4Last"].Rows.Clear();
+                if (dt.TableName == "ProductionEP4Last")
+                    ds.Tables["ProductionEP4Last"].Rows.Clear();
 
             }
 
@@ -345,8 +345,8 @@ namespace appConnection_ralleTor.Architecture
             {
                 foreach (DataTable dt in ds.Tables)
                 {
-                    if (dt.TableName == (string)"SpecificProduct")
-                        ds.Tables[(string)"SpecificProduct"].Rows.Clear();
+                    if (dt.TableName == "SpecificProduct")
+                        ds.Tables["SpecificProduct"].Rows.Clear();
                 }
 
                 String _conn = cm.IsRemoteConnection(isRemote);
@@ -476,8 +476,8 @@ namespace appConnection_ralleTor.Architecture
             {
                 foreach (DataTable dt in ds.Tables)
                 {
-                    if (dt.TableName == (string)"UserIDAgent")
-                        ds.Tables[(string)"UserIDAgent"].Rows.Clear();
+                    if (dt.TableName == "UserIDAgent")
+                        ds.Tables["UserIDAgent"].Rows.Clear();
                 }
 
                 String _conn = cm.IsRemoteConnection(isRemote);
@@ -1494,8 +1494,8 @@ namespace appConnection_ralleTor.Architecture
                 // earlier call's.
                 foreach (DataTable dt in ds.Tables)
                 {
-                    if (dt.TableName == (string)"Synchronized")
-                        ds.Tables[(string)"Synchronized"].Rows.Clear();
+                    if (dt.TableName == "Synchronized")
+                        ds.Tables["Synchronized"].Rows.Clear();
                 }
 
                 String _conn = cm.IsRemoteConnection(isRemote);
@@ -1510,7 +1510,7 @@ namespace appConnection_ralleTor.Architecture
                 // This read is inside the try. If the fill failed, or returned no row, or a
                 // database null in id_operation makes Convert.ToInt16 throw, the result stays
                 // false. Any nonzero id_operation, for example 3, gives false.
-                bResult = Convert.ToInt16(ds.Tables["Synchronized"].Rows[0]["id_operation"]) == 0 ? true : false;
+                bResult = Convert.ToInt16(ds.Tables["Synchronized"].Rows[0]["id_operation"]) == 0;
             }
             catch (Exception Ex)
             {
@@ -1531,8 +1531,8 @@ namespace appConnection_ralleTor.Architecture
                 // Clearing first makes Rows[0] at the end of the method come from this call.
                 foreach (DataTable dt in ds.Tables)
                 {
-                    if (dt.TableName == (string)"SynchronizedTotal")
-                        ds.Tables[(string)"SynchronizedTotal"].Rows.Clear();
+                    if (dt.TableName == "SynchronizedTotal")
+                        ds.Tables["SynchronizedTotal"].Rows.Clear();
                 }
                 DateTime dtAux = Convert.ToDateTime(dtUpdate.ToString());
                 String _conn = cm.IsRemoteConnection(isRemote);
@@ -1552,7 +1552,7 @@ namespace appConnection_ralleTor.Architecture
                 // seconds, so dtUpdate is compared without its fraction of a second. This read is
                 // inside the try: if the fill failed, the table is empty (or absent on a first
                 // call) and the result stays false.
-                bResult = Convert.ToDateTime(ds.Tables["SynchronizedTotal"].Rows[0]["Update"]) == dtUpdate.AddTicks(-(dtUpdate.Ticks % TimeSpan.TicksPerSecond)) ? true : false;
+                bResult = Convert.ToDateTime(ds.Tables["SynchronizedTotal"].Rows[0]["Update"]) == dtUpdate.AddTicks(-(dtUpdate.Ticks % TimeSpan.TicksPerSecond));
             }
             catch (Exception Ex)
             {
