@@ -7,5 +7,5 @@ bash setup.sh appconnection_test_remote appconnection_test_local
 dotnet build tests/appConnection.Tests -c Release --nologo -v q
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 home=$(mktemp -d)
-HOME=$home SystemRoot=/ xvfb-run -a -s "-screen 0 1024x768x24" \
+HOME=$home xvfb-run -a -s "-screen 0 1024x768x24" \
   mono "$runner" tests/appConnection.Tests/bin/Release/net48/appConnection.Tests.dll -parallel none -noappdomain

@@ -213,13 +213,6 @@ namespace appConnection_ralleTor
             get
             {
                 string sOS = Environment.Is64BitOperatingSystem ? "64bit" : "32bit";
-                int iSystemOs = 0;
-
-                IEnumerable<string> SystemOperation = Directory.GetDirectories(Environment.GetEnvironmentVariable("SystemRoot")).Where(s => s.Equals("C:\\Windows\\System32"));
-                IEnumerable<string> SystemOperation_32bit = Directory.GetDirectories(Environment.GetEnvironmentVariable("SystemRoot")).Where(s => s.Equals(@"C:\Windows\SysWOW64"));
-
-
-                iSystemOs = SystemOperation.Count();
 
                 if (System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed)
                 {
@@ -452,9 +445,8 @@ namespace appConnection_ralleTor
 
                     }
                 }
-                catch (Exception ex)
+                catch
                 {
-                    string texto = ex.ToString();
                 }
                 #endregion
             }
@@ -518,9 +510,8 @@ namespace appConnection_ralleTor
                         }
 
                     }
-                    catch (Exception e)
+                    catch
                     {
-                        string texto = e.ToString();
                     }
 
                     // Merge adds to the table cleared above, so Rows[0] below is this agent's
@@ -714,9 +705,8 @@ namespace appConnection_ralleTor
                             }
                         }
                     }
-                    catch (Exception e)
+                    catch
                     {
-                        string texto = e.ToString();
                     }
 
                     ds.Merge(cp.ViewData_UserIDAgent(AgentFrom, DATABASE_REMOTE));
@@ -840,9 +830,8 @@ namespace appConnection_ralleTor
                         }
 
                     }
-                    catch (Exception e)
+                    catch
                     {
-                        string texto = e.ToString();
                     }
 
                     ds.Merge(cp.ViewData_ProductionIDAgent(AgentFrom, DATABASE_REMOTE));
@@ -1000,9 +989,8 @@ namespace appConnection_ralleTor
                             }
                         }
                     }
-                    catch (Exception e)
+                    catch
                     {
-                        string texto = e.ToString();
                     }
 
                     ds.Merge(cp.ViewData_UserIDAgent(AgentFrom, DATABASE_REMOTE));
@@ -1120,9 +1108,8 @@ namespace appConnection_ralleTor
                         }
 
                     }
-                    catch (Exception e)
+                    catch
                     {
-                        string texto = e.ToString();
                     }
 
                     ds.Merge(cp.ViewData_ProductionIDAgent(AgentFrom, DATABASE_LOCAL));
@@ -1304,9 +1291,8 @@ namespace appConnection_ralleTor
                             }
                         }
                     }
-                    catch (Exception e)
+                    catch
                     {
-                        string texto = e.ToString();
                     }
 
                     ds.Merge(cp.ViewData_UserIDAgent(AgentFrom, DATABASE_LOCAL));
@@ -1431,9 +1417,8 @@ namespace appConnection_ralleTor
                         }
 
                     }
-                    catch (Exception e)
+                    catch
                     {
-                        string texto = e.ToString();
                     }
 
                     ds.Merge(cp.ViewData_ProductionIDAgent(AgentFrom, DATABASE_LOCAL));
@@ -1589,9 +1574,8 @@ namespace appConnection_ralleTor
                             }
                         }
                     }
-                    catch (Exception e)
+                    catch
                     {
-                        string texto = e.ToString();
                     }
 
                     ds.Merge(cp.ViewData_UserIDAgent(AgentFrom, DATABASE_LOCAL));

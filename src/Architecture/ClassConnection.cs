@@ -85,13 +85,8 @@ namespace appConnection_ralleTor.Architecture
 
                 bAnswer = true;
             }
-            catch (MySqlException mysqlEx)
+            catch
             {
-                string sError = mysqlEx.ToString();
-            }
-            catch (Exception ex)
-            {
-                string sError = ex.ToString();
             }
             finally
             {
@@ -145,9 +140,9 @@ namespace appConnection_ralleTor.Architecture
 
             try
             {
-                String dblConnStr = cm.IsRemoteConnection(true);
+                String sConnStr = cm.IsRemoteConnection(true);
 
-                using (var conn = new MySqlConnection(dblConnStr))
+                using (var conn = new MySqlConnection(sConnStr))
                 {
                     using (MySqlCommand cmd = new MySqlCommand("CALL pGetConnection()", conn))
                     {
@@ -200,9 +195,8 @@ namespace appConnection_ralleTor.Architecture
                     }
                 }
             }
-            catch (Exception ex)
+            catch
             {
-                string message = ex.ToString();
             }
 
             return dt;
@@ -217,15 +211,12 @@ namespace appConnection_ralleTor.Architecture
                         ds.Tables["SynchronismAgents"].Rows.Clear();
                 }
 
-                MySqlCommand cmd = new MySqlCommand();
-                MySqlDataAdapter adpt = new MySqlDataAdapter();
-
                 // Create a MySqlConnection to the local or remote connection
                 using (MySqlConnection conn = new MySqlConnection(cm.IsRemoteConnection(isRemoteConnection)))
                 {
-                    using (cmd = new MySqlCommand("CALL pGetSynchronismAgents()", conn))
+                    using (MySqlCommand cmd = new MySqlCommand("CALL pGetSynchronismAgents()", conn))
                     {
-                        adpt = new MySqlDataAdapter(cmd);
+                        MySqlDataAdapter adpt = new MySqlDataAdapter(cmd);
 
                         // 2 Fill dataset DataTable
                         adpt.Fill(ds, "SynchronismAgents");
@@ -235,9 +226,8 @@ namespace appConnection_ralleTor.Architecture
                     }
                 }
             }
-            catch (Exception ex)
+            catch
             {
-                String message = ex.ToString();
             }
 
 

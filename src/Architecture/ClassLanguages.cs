@@ -31,9 +31,6 @@ namespace appConnection_ralleTor.Architecture
         }
         public static string RetornaMensagem(string NomeMensagem)
         {
-            CultureInfo cultInfo = CultureInfo.CurrentCulture;
-            CultureInfo cultUI = CultureInfo.CurrentUICulture;
-
             return "";
         }
         public void ChangeCulture(Form frm, string cultureCode) // "en-US"

@@ -117,7 +117,7 @@ namespace appConnection_ralleTor.Architecture
 
 
             }
-            catch (Exception Ex)
+            catch
             {
                 // Any failure ends here: a bad filter, an unreachable server or a procedure error.
                 // The message text is fixed and only the caption goes through mTR. The caller
@@ -147,34 +147,26 @@ namespace appConnection_ralleTor.Architecture
         /// </summary>
         public DataSet ViewData_ProductionIDAgent(int iID, bool isRemote)
         {
-            try
+            // A single pass checks all three names; tables that haven't been created yet are
+            // simply not matched.
+            foreach (DataTable dt in ds.Tables)
             {
-                // A single pass checks all three names; tables that haven't been created yet are
-                // simply not matched.
-                foreach (DataTable dt in ds.Tables)
-                {
-                    if (dt.TableName == "ProductionIDAgent")
-                        ds.Tables["ProductionIDAgent"].Rows.Clear();
-                    if (dt.TableName == "ProductionEP4")
-                        ds.Tables["ProductionEP4"].Rows.Clear();
-                    if (dt.TableName == "ProductionEP3")
-                        ds.Tables["ProductionEP3"].Rows.Clear();
-                }
-
-                String _conn = cm.IsRemoteConnection(isRemote);
-
-                MySqlConnection objConnection = new MySqlConnection(_conn);
-                MySqlCommand objComm;
-                // iID is the only argument of the procedure.
-                objComm = new MySqlCommand("CALL pGetProductionIDAgent(" + iID.ToString() + ")", objConnection);
-                MySqlDataAdapter objAdapter = new MySqlDataAdapter(objComm);
-                objAdapter.Fill(ds, "ProductionIDAgent");
+                if (dt.TableName == "ProductionIDAgent")
+                    ds.Tables["ProductionIDAgent"].Rows.Clear();
+                if (dt.TableName == "ProductionEP4")
+                    ds.Tables["ProductionEP4"].Rows.Clear();
+                if (dt.TableName == "ProductionEP3")
+                    ds.Tables["ProductionEP3"].Rows.Clear();
             }
-            catch (Exception Ex)
-            {
-                string rr = Ex.ToString();
-                throw;
-            }
+
+            String _conn = cm.IsRemoteConnection(isRemote);
+
+            MySqlConnection objConnection = new MySqlConnection(_conn);
+            MySqlCommand objComm;
+            // iID is the only argument of the procedure.
+            objComm = new MySqlCommand("CALL pGetProductionIDAgent(" + iID.ToString() + ")", objConnection);
+            MySqlDataAdapter objAdapter = new MySqlDataAdapter(objComm);
+            objAdapter.Fill(ds, "ProductionIDAgent");
             return ds;
         }
 
@@ -229,9 +221,8 @@ namespace appConnection_ralleTor.Architecture
                 MySqlDataAdapter objAdapter = new MySqlDataAdapter(objComm);
                 objAdapter.Fill(ds, "ProductionEP3");
             }
-            catch (Exception Ex)
+            catch
             {
-                string rr = Ex.ToString();
             }
             return ds;
         }
@@ -487,10 +478,8 @@ namespace appConnection_ralleTor.Architecture
                 MySqlDataAdapter objAdapter = new MySqlDataAdapter(objComm);
                 objAdapter.Fill(ds, "UserIDAgent");
             }
-            catch (Exception Ex)
+            catch
             {
-                string rr = Ex.ToString();
-                
             }
             return ds;
         }
@@ -669,9 +658,8 @@ namespace appConnection_ralleTor.Architecture
                 // leaves the row in place.
                 dtChecklist.Rows.Clear();
             }
-            catch (Exception Ex)
+            catch
             {
-                string rr = Ex.ToString();
             }
             return bResult;
         }
@@ -867,9 +855,8 @@ namespace appConnection_ralleTor.Architecture
 
                 dtChecklist.Rows.Clear();
             }
-            catch (Exception Ex)
+            catch
             {
-                string rr = Ex.ToString();
             }
 
             return bResult;
@@ -1083,9 +1070,8 @@ namespace appConnection_ralleTor.Architecture
                 cc.Connect(objComm, objConnection, ref bResult);
                 dtChecklist.Rows.Clear();
             }
-            catch (Exception Ex)
+            catch
             {
-                string rr = Ex.ToString();
             }
             return bResult;
         }
@@ -1315,9 +1301,8 @@ namespace appConnection_ralleTor.Architecture
                 dtChecklist.Rows.Clear();
 
             }
-            catch (Exception Ex)
+            catch
             {
-                string rr = Ex.ToString();
             }
             return bResult;
         }
@@ -1359,9 +1344,8 @@ namespace appConnection_ralleTor.Architecture
                 // unless an exception came first.
                 dtUser.Rows.Clear();
             }
-            catch (Exception Ex)
+            catch
             {
-                string rr = Ex.ToString();
             }
             return bResult;
         }
@@ -1413,9 +1397,8 @@ namespace appConnection_ralleTor.Architecture
 
                 dtUser.Rows.Clear();
             }
-            catch (Exception Ex)
+            catch
             {
-                string rr = Ex.ToString();
             }
             return bResult;
         }
@@ -1440,9 +1423,8 @@ namespace appConnection_ralleTor.Architecture
                 cc.Connect(objComm, objConnection, ref bResult);
 
             }
-            catch (Exception Ex)
+            catch
             {
-                string rr = Ex.ToString();
             }
             return bResult;
         }
@@ -1473,9 +1455,8 @@ namespace appConnection_ralleTor.Architecture
                 cc.Connect(objComm, objConnection, ref bResult);
 
             }
-            catch (Exception Ex)
+            catch
             {
-                string rr = Ex.ToString();
             }
             return bResult;
         }
@@ -1512,9 +1493,8 @@ namespace appConnection_ralleTor.Architecture
                 // false. Any nonzero id_operation, for example 3, gives false.
                 bResult = Convert.ToInt16(ds.Tables["Synchronized"].Rows[0]["id_operation"]) == 0;
             }
-            catch (Exception Ex)
+            catch
             {
-                string rr = Ex.ToString();
             }
 
             return bResult;
@@ -1534,7 +1514,6 @@ namespace appConnection_ralleTor.Architecture
                     if (dt.TableName == "SynchronizedTotal")
                         ds.Tables["SynchronizedTotal"].Rows.Clear();
                 }
-                DateTime dtAux = Convert.ToDateTime(dtUpdate.ToString());
                 String _conn = cm.IsRemoteConnection(isRemote);
                 MySqlConnection objConnection = new MySqlConnection(_conn);
                 MySqlCommand objComm;
@@ -1554,9 +1533,8 @@ namespace appConnection_ralleTor.Architecture
                 // call) and the result stays false.
                 bResult = Convert.ToDateTime(ds.Tables["SynchronizedTotal"].Rows[0]["Update"]) == dtUpdate.AddTicks(-(dtUpdate.Ticks % TimeSpan.TicksPerSecond));
             }
-            catch (Exception Ex)
+            catch
             {
-                string rr = Ex.ToString();
             }
             return bResult;
         }
